@@ -120,12 +120,14 @@ namespace PocketMahjong
                 arrange = new SolvableArrange();
             }
             Board = new Board(layout, arrange);
+            _undoStack.Clear();
             _view.UpdateView();
         }
 
         internal void Restart()
         {
             Board.Restart();
+            _undoStack.Clear();
             _view.UpdateView();
         }
 
