@@ -31,6 +31,7 @@ namespace PocketMahjong
             {
                 Board.Selection.Clear();
                 _hintMode = false;
+                _view.UpdateView();
             }
 
             // Clicking a tile that is already selected, or one that is not free, does nothing.
