@@ -61,7 +61,11 @@ namespace PocketMahjong
             }
 
             _view.UpdateView();
-            CheckGame();
+            // Only a removed pair, which leaves no selection, can end the game.
+            if (Board.Selection.Count == 0)
+            {
+                CheckGame();
+            }
         }
 
         /// <summary>

@@ -95,6 +95,11 @@ namespace PocketMahjong
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            if (_boardImage != null)
+            {
+                _gr.Dispose();
+                _boardImage.Dispose();
+            }
             _boardImage = null;
             Draw();
 
@@ -178,8 +183,8 @@ namespace PocketMahjong
                 Assembly asm = Assembly.GetExecutingAssembly();
                 const string path = "PocketMahjong.Resources.";
                 // Gets the Stream from the project's Resources
-                Stream tileStream = asm.GetManifestResourceStream(path + string.Format("{0}{1}.png", t.Kind, t.Number));
-                Bitmap img = new Bitmap(tileStream);
+                using (Stream tileStream = asm.GetManifestResourceStream(path + string.Format("{0}{1}.png", t.Kind, t.Number)))
+                using (Bitmap img = new Bitmap(tileStream))
                 using (Graphics gr = Graphics.FromImage(tile))
                 {
                     gr.DrawImage(img, (tile.Width - img.Width) / 2 + 2, (tile.Height - img.Height) / 2);
@@ -198,7 +203,7 @@ namespace PocketMahjong
             {
                 for (int lay = 0; lay < _board.LayerCount; lay++)
                 {
-                    for (int col = _board.ColumnCount; col >= 0; col--)
+                    for (int col = _board.ColumnCount - 1; col >= 0; col--)
                     {
                         for (int row = 0; row < _board.RowCount; row++)
                         {

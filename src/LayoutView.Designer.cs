@@ -17,6 +17,11 @@ namespace PocketMahjong
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                TileBrush.Dispose();
+                TilePen.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -50,7 +50,7 @@ namespace PocketMahjong
                 for (int lay = 0; lay < _board.LayerCount; lay++)
                 {
                     // Same order as BoardView.DrawList, so upper layers are drawn over lower ones.
-                    for (int col = _board.ColumnCount; col >= 0; col--)
+                    for (int col = _board.ColumnCount - 1; col >= 0; col--)
                     {
                         for (int row = 0; row < _board.RowCount; row++)
                         {

@@ -89,6 +89,7 @@ namespace PocketMahjong
             bool isRandom = Config.Instance.IsRandom;
             ConfigForm form = new ConfigForm();
             form.ShowDialog();
+            form.Dispose();
             // A new game starts only when the dialog changed the layout or the random setting.
             if (config != Config.Instance.Layout || isRandom != Config.Instance.IsRandom)
             {
@@ -100,6 +101,7 @@ namespace PocketMahjong
         {
             AboutForm form = new AboutForm();
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
