@@ -89,7 +89,7 @@ namespace PocketMahjong
             {
                 MessageBox.Show("You won!", "Pocket Mahjong");
             }
-            else if (Board.PayersCount == 0)
+            else if (Board.PairsCount == 0)
             {
                 MessageBox.Show("Game over.", "Pocket Mahjong");
             }

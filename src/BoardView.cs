@@ -250,7 +250,7 @@ namespace PocketMahjong
 
         private void DrawStatus()
         {
-            var text = string.Format("Tiles: {0}   Pairs: {1}", _board.TilesCount, _board.PayersCount);
+            var text = string.Format("Tiles: {0}   Pairs: {1}", _board.TilesCount, _board.PairsCount);
 
             var rect = new Rectangle(0, Height - StatusBarHeight, Width, StatusBarHeight);
             _gr.FillRectangle(LightGreenBrush, rect);

@@ -76,7 +76,7 @@ namespace PocketMahjong.Tests
             board[new Position(0, 0, 4)] = FindTile(TileKind.Season, 2);
             board[new Position(0, 0, 8)] = FindTile(TileKind.Season, 3);
             board[new Position(0, 1, 10)] = FindTile(TileKind.Season, 4);
-            Assert.Equal(6, board.PayersCount);
+            Assert.Equal(6, board.PairsCount);
 
             board[new Position(0, 0, 4)] = FindTile(TileKind.Dot, 1);
             board[new Position(0, 0, 8)] = FindTile(TileKind.Dot, 2);

@@ -61,7 +61,7 @@ namespace PocketMahjong.Tests
         {
             Assert.Equal("Turtle", Board.Layout.Name);
             Assert.Equal(144, Board.TilesCount);
-            Assert.True(Board.PayersCount > 0);
+            Assert.True(Board.PairsCount > 0);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace PocketMahjong.Core
         /// <summary>
         /// The number of pairs that can be removed now.
         /// </summary>
-        public int PayersCount
+        public int PairsCount
         {
             get { return GetPairs().Count; }
         }
