@@ -36,8 +36,8 @@ namespace PocketMahjong
         private Graphics _gr;
         private Dictionary<Tile, Bitmap> _tiles;
         private Dictionary<Tile, Bitmap> _tilesSelected;
-        private Bitmap _tile1_top, _tile1_bottom;
-        private Bitmap _tile2_top, _tile2_bottom;
+        private Bitmap _topCap, _bottomCap;
+        private Bitmap _selectedTopCap, _selectedBottomCap;
         private readonly Brush LightGreenBrush = new SolidBrush(Color.LightGreen);
         private readonly Brush BlackBrush = new SolidBrush(Color.Black);
         private ImageAttributes _tileAttr;
@@ -151,11 +151,11 @@ namespace PocketMahjong
             _tiles = new Dictionary<Tile, Bitmap>();
             _tilesSelected = new Dictionary<Tile, Bitmap>();
 
-            _tile1_top = Properties.Resources.Tile1_1;
-            _tile1_bottom = Properties.Resources.Tile1_3;
+            _topCap = Properties.Resources.Tile1_1;
+            _bottomCap = Properties.Resources.Tile1_3;
 
-            _tile2_top = Properties.Resources.Tile2_1;
-            _tile2_bottom = Properties.Resources.Tile2_3;
+            _selectedTopCap = Properties.Resources.Tile2_1;
+            _selectedBottomCap = Properties.Resources.Tile2_3;
 
             foreach (Tile t in TileSet.GetAllTiles())
             {
@@ -166,8 +166,8 @@ namespace PocketMahjong
             _tileAttr = new ImageAttributes();
             // The top-left pixel of the top cap is taken as the transparent colour for all cap
             // images.
-            Color trnsp = _tile1_top.GetPixel(0, 0);
-            _tileAttr.SetColorKey(trnsp, trnsp);
+            Color transparent = _topCap.GetPixel(0, 0);
+            _tileAttr.SetColorKey(transparent, transparent);
         }
 
         /// <summary>
@@ -176,20 +176,20 @@ namespace PocketMahjong
         /// GetManifestResourceStream returns null for a missing resource, and the Bitmap
         /// constructor then throws.
         /// </summary>
-        private void AddTile(Tile t, Dictionary<Tile, Bitmap> collection, Bitmap tile)
+        private void AddTile(Tile tile, Dictionary<Tile, Bitmap> collection, Bitmap face)
         {
-            if (!collection.ContainsKey(t))
+            if (!collection.ContainsKey(tile))
             {
                 Assembly asm = Assembly.GetExecutingAssembly();
                 const string path = "PocketMahjong.Resources.";
                 // Gets the Stream from the project's Resources
-                using (Stream tileStream = asm.GetManifestResourceStream(path + string.Format("{0}{1}.png", t.Kind, t.Number)))
+                using (Stream tileStream = asm.GetManifestResourceStream(path + string.Format("{0}{1}.png", tile.Kind, tile.Number)))
                 using (Bitmap img = new Bitmap(tileStream))
-                using (Graphics gr = Graphics.FromImage(tile))
+                using (Graphics gr = Graphics.FromImage(face))
                 {
-                    gr.DrawImage(img, (tile.Width - img.Width) / 2 + 2, (tile.Height - img.Height) / 2);
+                    gr.DrawImage(img, (face.Width - img.Width) / 2 + 2, (face.Height - img.Height) / 2);
                 }
-                collection.Add(t, tile);
+                collection.Add(tile, face);
             }
         }
 
@@ -269,18 +269,18 @@ namespace PocketMahjong
             {
                 Position p = cell.Position;
 
-                Image t, t1, t2;
+                Image face, top, bottom;
                 if (_board.Selection.Contains(p))
                 {
-                    t = _tilesSelected[cell.Tile];
-                    t1 = _tile2_top;
-                    t2 = _tile2_bottom;
+                    face = _tilesSelected[cell.Tile];
+                    top = _selectedTopCap;
+                    bottom = _selectedBottomCap;
                 }
                 else
                 {
-                    t = _tiles[cell.Tile];
-                    t1 = _tile1_top;
-                    t2 = _tile1_bottom;
+                    face = _tiles[cell.Tile];
+                    top = _topCap;
+                    bottom = _bottomCap;
                 }
                 // Each layer shifts 4 px right and 4 px up, which lets lower layers show at the
                 // edges.
@@ -289,9 +289,9 @@ namespace PocketMahjong
 
                 // Each tile is drawn as three slices: top cap, face, bottom cap. Only the caps use
                 // the colour key.
-                DrawImageTransparent(t1, x, y);
-                _gr.DrawImage(t, x, y + t1.Height);
-                DrawImageTransparent(t2, x, y + t1.Height + t.Height);
+                DrawImageTransparent(top, x, y);
+                _gr.DrawImage(face, x, y + top.Height);
+                DrawImageTransparent(bottom, x, y + top.Height + face.Height);
 
                 // The hit box has a fixed 36 x 49 size from the tile's top-left corner. It is
                 // wider than a 32 px cell, so neighbouring boxes overlap.
