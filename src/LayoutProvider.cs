@@ -40,17 +40,17 @@ namespace PocketMahjong
             const string layoutPath = "PocketMahjong.Layouts.";
             _layouts = new Dictionary<string, Layout>();
             // Используя Assembly
-            Assembly _assembly = Assembly.GetExecutingAssembly();
+            Assembly assembly = Assembly.GetExecutingAssembly();
 
             // Получаем список ресурсов в сборке
-            foreach (var resourceName in _assembly.GetManifestResourceNames())
+            foreach (var resourceName in assembly.GetManifestResourceNames())
             {
                 // Если "путь" к ресурсу начинается с layoutPath
                 if (resourceName.StartsWith(layoutPath))
                 {
                     // Get the Stream from the project's Resources. The path came from
                     // resourceName
-                    Stream layoutStream = _assembly.GetManifestResourceStream(resourceName);
+                    Stream layoutStream = assembly.GetManifestResourceStream(resourceName);
                     var layout = Layout.Load(layoutStream);
                     layout.Name = resourceName.Replace(layoutPath, "").Replace(".bin","");
                     _layouts.Add(layout.Name.ToLower(), layout);
