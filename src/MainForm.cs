@@ -85,13 +85,13 @@ namespace PocketMahjong
 
         private void ToolsClick()
         {
-            string config = Config.Instance.Layout;
+            string layout = Config.Instance.Layout;
             bool isRandom = Config.Instance.IsRandom;
             ConfigForm form = new ConfigForm();
             form.ShowDialog();
             form.Dispose();
             // A new game starts only when the dialog changed the layout or the random setting.
-            if (config != Config.Instance.Layout || isRandom != Config.Instance.IsRandom)
+            if (layout != Config.Instance.Layout || isRandom != Config.Instance.IsRandom)
             {
                 _view.Controller.StartNewGame();
             }
